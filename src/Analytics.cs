@@ -1,0 +1,17 @@
+/*
+ * Sends game events to Flurry, using the enum value's name as the event name, optionally with a
+ * key-value string array.
+ */
+using UnityEngine;
+
+public static class Analytics{
+	
+	public static void Log(AnalyticEvents eventType){
+		FlurryAnalytics.Instance().LogEvent(eventType.ToString());
+	}
+	
+	public static void Log(AnalyticEvents eventType, string[] keyVals){
+		FlurryAnalytics.Instance().LogEvent(eventType.ToString(), keyVals, false);
+	}
+		
+}

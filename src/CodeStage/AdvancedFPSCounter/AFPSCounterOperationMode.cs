@@ -1,0 +1,9 @@
+namespace CodeStage.AdvancedFPSCounter
+{
+	public enum AFPSCounterOperationMode : byte
+	{
+		Disabled = 0,
+		Background = 1,
+		Normal = 2
+	}
+}

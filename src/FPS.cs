@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class FPS : MonoBehaviour 
+{
+	private float timeA;
+	public int fps = 0;
+	public int lastFPS = 0;
+
+    public GUIStyle textStyle;
+
+	void Start () 
+	{
+		timeA = Time.timeSinceLevelLoad;
+	}
+	
+	void Update () 
+	{
+		if (Time.timeSinceLevelLoad - timeA <= 1)
+		{
+			fps++;
+		}
+		else
+		{
+			lastFPS = fps+1;
+			timeA = Time.timeSinceLevelLoad;
+			fps = 0;
+		}
+	}
+	
+	void OnGUI () { GUI.Label( new Rect(5, 5, 30, 30), ""+lastFPS,textStyle); 	}
+}
