@@ -64,6 +64,8 @@ public class AdMgr : MonoBehaviour
 		{
 			Instance = this;
 			DontDestroyOnLoad(this.gameObject);
+			VungleAd.Instance().onAdFinished = OnAdViewed;
+			ChartboostAd.Instance().didCacheInterstitial = () => HasInterstitial = true;
 		}
 		else
 		{

@@ -10,7 +10,7 @@ public static class Analytics{
 		FlurryAnalytics.Instance().LogEvent(eventType.ToString());
 	}
 	
-	public static void Log(AnalyticEvents eventType, string[] keyVals){
+	public static void Log(AnalyticEvents eventType, params string[] keyVals){
 		FlurryAnalytics.Instance().LogEvent(eventType.ToString(), keyVals, false);
 	}
 		

@@ -11,6 +11,7 @@ public class Billing : MonoBehaviour {
         {
             Instance = this;        
             DontDestroyOnLoad(this);
+            SmartIAP.Instance().onPurchaseCompleted = OnBuySuccess;
         }
         else if (this != Instance)
         {

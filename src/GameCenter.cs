@@ -78,8 +78,10 @@ public class GameCenter : MonoBehaviour
 	}
 	
 	static void ReportAchievement (string achievementId, double progress) {
+		Social.ReportProgress (achievementId, progress, (bool success) => {});
 	}
 	
 	static void ReportScore (long score, string leaderboardID) {
+		Social.ReportScore (score, leaderboardID, (bool success) => {});
 	}
 }

@@ -2,14 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.EventSystems;
 
-public enum PlayerState
-{
-	None,
-	Climb,
-	Fall,
-	GameOver,
-}
-
 public class Player : MonoBehaviour
 {
 	public static Player Instance;
