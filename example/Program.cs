@@ -40,8 +40,7 @@ public static class Commands
 			case "click":
 				Button button = Host.All<Button>().Find(b => b.name == argument);
 				if (button == null) Debug.LogError("no active button " + argument);
-				else button.onClick.Invoke();
-				Host.Frame();
+				Host.Frame(button ? button.onClick.Invoke : (System.Action)null);
 				break;
 			case "wait":
 				Host.Run(float.Parse(argument, CultureInfo.InvariantCulture));
