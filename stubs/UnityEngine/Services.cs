@@ -114,11 +114,8 @@ namespace UnityEngine
 	/// <summary>The signed-in local player.</summary>
 	public class LocalUser
 	{
-		public bool authenticated;
-
 		public void Authenticate(Action<bool> callback)
 		{
-			authenticated = true;
 			Debug.Log("social: signed in");
 			callback(true);
 		}
