@@ -52,7 +52,7 @@ public static class Commands
 		return Screen();
 	}
 
-	/// <summary>The scene, its active buttons, texts and digit rows, the labels drawn, the player.</summary>
+	/// <summary>The scene, its active buttons, texts and digit rows, the labels drawn, the player's state and place.</summary>
 	public static string Screen()
 	{
 		StringBuilder screen = new StringBuilder("[" + Application.loadedLevelName + "] buttons:");
@@ -65,7 +65,10 @@ public static class Commands
 		foreach (ClimbScoreSet score in Host.All<ClimbScoreSet>()) screen.Append(" " + Row(score.digits));
 		screen.Append(" | labels: " + string.Join(" ", Host.labels));
 		if (Application.loadedLevelName == "game" && Player.Instance)
-			screen.Append(" | player: " + Player.Instance.PlayerState + " at " + Player.Instance.transform.position.y.ToString("0.0", CultureInfo.InvariantCulture));
+		{
+			Vector3 position = Player.Instance.transform.position;
+			screen.Append(string.Format(CultureInfo.InvariantCulture, " | player: {0} at ({1:0.0}, {2:0.0})", Player.Instance.PlayerState, position.x, position.y));
+		}
 		return screen.ToString();
 	}
 
