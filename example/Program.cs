@@ -34,6 +34,7 @@ public static class Commands
 				Host.Tap();
 				break;
 			case "swipe":
+				if (argument != "left" && argument != "right") goto default;
 				Host.Touch(500, TouchPhase.Began);
 				Host.Touch(argument == "left" ? 300 : 700, TouchPhase.Ended);
 				break;
@@ -43,7 +44,9 @@ public static class Commands
 				Host.Frame(button ? button.onClick.Invoke : (System.Action)null);
 				break;
 			case "wait":
-				Host.Run(float.Parse(argument, CultureInfo.InvariantCulture));
+				float seconds;
+				if (!float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) goto default;
+				Host.Run(seconds);
 				break;
 			default:
 				Debug.LogError("unknown command: " + line);

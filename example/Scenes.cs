@@ -12,6 +12,10 @@ public static class Scenes
 	static readonly string[] nicknames = { "Chomper", "Trunks", "Tallneck", "Waddle", "Bandit", "Horns", "Fins", "Hiss", "Stripes", "Shell" };
 	/// <summary>The digit sprites "0" to "9" and, 11th, the blank.</summary>
 	static readonly Sprite[] numbers = Sprites("", 10, " ");
+	/// <summary>The buttons whose click sound is the toggle's.</summary>
+	static readonly string[] toggles = { "Options", "Audio", "Left", "Right", "Pause" };
+	/// <summary>The AudioHandler of the scene being built, which the buttons' clicks sound through.</summary>
+	static AudioHandler audioHandler;
 
 	public static void Register()
 	{
@@ -38,7 +42,7 @@ public static class Scenes
 		for (int i = 0; i < characters.Length; i++) billing.skus[i + 1] = "character." + characters[i].ToLower();
 		Make<GameCenter>("GameCenter");
 		Make<AudioController>("AudioController");
-		Make<AudioHandler>("AudioHandler");
+		audioHandler = Make<AudioHandler>("AudioHandler");
 		Make<ValueInit>("ValueInit");
 
 		UIMgr ui = Make<UIMgr>("UIMgr");
@@ -82,17 +86,17 @@ public static class Scenes
 
 	static void CharacterSelect()
 	{
-		Make<AudioHandler>("AudioHandler");
+		audioHandler = Make<AudioHandler>("AudioHandler");
+		Make<TouchInput>("TouchInput").minSwipeDistX = 100;
 		MenuCalls menu = Make<MenuCalls>("MenuCalls");
 		Button("Left", menu, menu.LeftToggle);
 		Button("Right", menu, menu.RightToggle);
 		UICharacterSelect select = Make<UICharacterSelect>("UICharacterSelect");
 		select.selectBtn = Button("Select", menu, menu.LoadStage).gameObject;
 		UIBuyButton buy = Make<UIBuyButton>("Buy", menu.gameObject);
-		buy.gameObject.AddComponent<Button>().onClick.AddListener(buy.OnBuyCharacter);
+		Listen(buy.gameObject.AddComponent<Button>(), buy.OnBuyCharacter);
 		Make<Text>("Price", buy.gameObject);
 		select.buyBtn = buy.gameObject;
-		Make<TouchInput>("TouchInput").minSwipeDistX = 100;
 		CharacterToText names = Make<CharacterToText>("Name");
 		names.gameObject.AddComponent<Text>();
 		names.characterFirstName = characters;
@@ -112,6 +116,7 @@ public static class Scenes
 
 	static void Game()
 	{
+		audioHandler = Make<AudioHandler>("AudioHandler");
 		Camera camera = Make<Camera>("Main Camera", null, 0, 5);
 		camera.tag = "MainCamera";
 		camera.gameObject.AddComponent<ParallaxCamera>().axis = ParallaxAxis.y;
@@ -191,7 +196,13 @@ public static class Scenes
 
 	static Button Button(string name, Component parent, UnityAction onClick)
 	{
-		Button button = Make<Button>(name, parent.gameObject);
+		return Listen(Make<Button>(name, parent.gameObject), onClick);
+	}
+
+	/// <summary>Wires a button to its scene's click sound, then to its handler.</summary>
+	static Button Listen(Button button, UnityAction onClick)
+	{
+		button.onClick.AddListener(Array.IndexOf(toggles, button.name) >= 0 ? (UnityAction)audioHandler.ButtonToggle : audioHandler.ButtonPress);
 		button.onClick.AddListener(onClick);
 		return button;
 	}

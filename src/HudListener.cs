@@ -60,6 +60,7 @@ public class HudListener : MonoBehaviour
 		Const.NumPickupsObtained = 0;
 		Const.climbScore = 0;
 		Const.playerScore = 0;
+		Time.timeScale = 1.0f;
 		Application.LoadLevel("char_select");
 	}
 	
@@ -69,6 +70,7 @@ public class HudListener : MonoBehaviour
 		Const.NumPickupsObtained = 0;
 		Const.climbScore = 0;
 		Const.playerScore = 0;
+		Time.timeScale = 1.0f;
 		Application.LoadLevel("title_screen");
 	}
 }

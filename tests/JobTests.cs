@@ -77,7 +77,7 @@ public class JobTests
 		Game.Start("title_screen");
 		Game.Do("wait 0.1");
 		Game.Do("click Rate");
-		Assert.Contains("open url: market://details?id=", Game.Log());
+		Assert.Matches("music: play ButtonPress\\s+open url: market://details\\?id=", Game.Log());
 	}
 
 	[Fact]
@@ -115,7 +115,9 @@ public class JobTests
 		Assert.Contains("buttons: Left Right Buy | texts: \"$0.99\" \"Turtle Shell\"", screen);
 		Assert.Equal("Turtle(Clone)", CharacterMgr.Instance.GetComponentInChildren<Character>().name);
 		Assert.Contains("Left Right Select | texts: \"Croc Chomper\"", Game.Do("click Right"));
-		Assert.Contains("\"Elephant Trunks\"", Game.Do("swipe left"));
+		Assert.Contains("Left Right Buy | texts: \"$0.99\" \"Elephant Trunks\"", Game.Do("swipe left"));
+		Assert.StartsWith("[char_select]", Game.Do("click Select"));
+		Assert.Contains("error: no active button Select", Game.Log());
 		Assert.Contains("\"Croc Chomper\"", Game.Do("swipe right"));
 		Assert.Equal("Croc_climb(Clone)", Game.Find<AnimsLoader>().GetComponentInChildren<SpritesAnim>().name);
 	}
@@ -272,10 +274,14 @@ public class JobTests
 		Game.Start("game");
 		Const.playerScore = 3;
 		Const.NumPickupsObtained = 2;
+		Game.Do("click Pause");
 		Assert.StartsWith("[char_select]", Game.Do("click CharacterSelect"));
 		Assert.Equal(0, Const.playerScore + Const.NumPickupsObtained + Const.climbScore);
+		Assert.Equal(1, Time.timeScale);
 		Host.Load("game");
+		Game.Do("click Pause");
 		Assert.StartsWith("[title_screen]", Game.Do("click MainScreen"));
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
