@@ -23,7 +23,7 @@ public class SkyGenerator : MonoBehaviour
 	void GenerateTiles() {
 		
 		for (int i = 0; i < numSkies; i++) {
-			int spriteId = i / (numSkies/skyPrefabs.Length);
+			int spriteId = i * skyPrefabs.Length / numSkies;
 			UnityEngine.Object prefab = skyPrefabs[spriteId];
 			float height = tileHeight * i;
 

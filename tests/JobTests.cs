@@ -154,6 +154,10 @@ public class JobTests
 		Assert.Equal(301, Game.Find<BuildingGenerator>().transform.childCount);
 		Assert.Equal(16, Game.Find<CloudGenerator>().transform.childCount);
 		Assert.Equal(16, Game.Find<SkyGenerator>().transform.childCount);
+		SkyGenerator skies = Host.Prefab(new GameObject("Skies")).AddComponent<SkyGenerator>();
+		UnityEngine.Object[] day = Game.Find<SkyGenerator>().skyPrefabs;
+		skies.skyPrefabs = new[] { day[0], day[1], day[1] };
+		Assert.Equal(16, ((GameObject)UnityEngine.Object.Instantiate(skies.gameObject)).transform.childCount);
 		Assert.Equal(100, Game.Find<PickupGenerator>().transform.childCount);
 		Game.Do("wait 1");
 		float first = player.transform.position.y;
