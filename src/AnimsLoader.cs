@@ -29,8 +29,8 @@ public class AnimsLoader : MonoBehaviour
 	void LoadAnimFromResources(Enums.AnimType animType)
 	{
 		// The resource path depends only on the animation type passed to Const.GetResourcePath.
-		Object animType1_prefab = Resources.Load(Const.GetResourcePath(animType), typeof(GameObject));
-		animsGO[(int)animType] = Instantiate(animType1_prefab) as GameObject;
+		Object animPrefab = Resources.Load(Const.GetResourcePath(animType), typeof(GameObject));
+		animsGO[(int)animType] = Instantiate(animPrefab) as GameObject;
 		animsGO[(int)animType].transform.parent = transform;
 		animsGO[(int)animType].transform.localPosition = Vector3.zero;
 		animsGO[(int)animType].transform.localScale = new Vector3(scale,scale,1);

@@ -50,7 +50,7 @@ public class GameCenter : MonoBehaviour
 		Social.ShowAchievementsUI ();
 	}
 
-	public static void SubitAchievementProgress(string achName, int curVal, int maxVal){
+	public static void SubmitAchievementProgress(string achName, int curVal, int maxVal){
 		float outProgress = (float)curVal / (float)maxVal * 100;
 		SubmitAchievement (achName, outProgress);
 	}

@@ -31,7 +31,7 @@ public class Player : MonoBehaviour
 	
 	private float fallTimer;
 	private float climbTimer;
-	Vector3 lastPostion;
+	Vector3 lastPosition;
 	private float nextFpsTime = 0f;
 	
 	// dizzy effect
@@ -102,8 +102,8 @@ public class Player : MonoBehaviour
 			transform.localScale = origScale;
 			transform.position = new Vector3(widthOffset, startHeight, 0);			
 		} else {
-			bool poxX = transform.localScale.x > 0f ? true : false;
-			transform.position = new Vector3(poxX ? widthOffset : -widthOffset, transform.position.y, 0);			
+			bool isRight = transform.localScale.x > 0f;
+			transform.position = new Vector3(isRight ? widthOffset : -widthOffset, transform.position.y, 0);			
 		}
 			
 		SetState(PlayerState.Climb);
@@ -149,11 +149,11 @@ public class Player : MonoBehaviour
 			// report plays to pgs
 			GameCenter.SubmitScore(GameCenter.LB_HighScore, Const.climbHighScore);
 			// check achievements
-            GameCenter.SubitAchievementProgress(GameCenter.ACH_Score100, Const.climbHighScore, 100);
-            GameCenter.SubitAchievementProgress(GameCenter.ACH_Score500, Const.climbHighScore, 500);
-            GameCenter.SubitAchievementProgress(GameCenter.ACH_Score1000, Const.climbHighScore, 1000);
-            GameCenter.SubitAchievementProgress(GameCenter.ACH_Score2500, Const.climbHighScore, 2500);
-            GameCenter.SubitAchievementProgress(GameCenter.ACH_Score5000, Const.climbHighScore, 5000);
+            GameCenter.SubmitAchievementProgress(GameCenter.ACH_Score100, Const.climbHighScore, 100);
+            GameCenter.SubmitAchievementProgress(GameCenter.ACH_Score500, Const.climbHighScore, 500);
+            GameCenter.SubmitAchievementProgress(GameCenter.ACH_Score1000, Const.climbHighScore, 1000);
+            GameCenter.SubmitAchievementProgress(GameCenter.ACH_Score2500, Const.climbHighScore, 2500);
+            GameCenter.SubmitAchievementProgress(GameCenter.ACH_Score5000, Const.climbHighScore, 5000);
 			
 			break;
 		}
@@ -168,9 +168,9 @@ public class Player : MonoBehaviour
 	}
 	
 	private void ShowDizzyFx() {
-		int numDiffererntPrefabsUsed = particlePrefabs.Length;
-		for (int i = 0; i < numDiffererntPrefabsUsed * numDizzyMult; i++) {
-		    dizzyFxGO[i] = Instantiate(particlePrefabs[i % numDiffererntPrefabsUsed]) as GameObject;
+		int numDifferentPrefabsUsed = particlePrefabs.Length;
+		for (int i = 0; i < numDifferentPrefabsUsed * numDizzyMult; i++) {
+		    dizzyFxGO[i] = Instantiate(particlePrefabs[i % numDifferentPrefabsUsed]) as GameObject;
 		    dizzyFxGO[i].transform.parent = transform;
             float xx = 0.0f;
             float yy = 0.0f;
@@ -178,7 +178,7 @@ public class Player : MonoBehaviour
 		    dizzyFxGO[i].transform.localPosition = startPos;
 		    dizzyFxGO[i].transform.localScale = Vector3.one;
 
-		    float angle = 360f * i / (numDiffererntPrefabsUsed * numDizzyMult);
+		    float angle = 360f * i / (numDifferentPrefabsUsed * numDizzyMult);
 		    Vector3 pos = new Vector3(Mathf.Sin(angle * Mathf.Deg2Rad), Mathf.Cos(angle * Mathf.Deg2Rad), 0);
 		    dizzyFxTargetPos[i] = startPos + pos * dizzyFxDist;
 		    dizzyFxTimer[i] = 0f;
@@ -186,8 +186,8 @@ public class Player : MonoBehaviour
 	}
 
 	private void UpdateDizzyFx() {
-		int numDiffererntPrefabsUsed = particlePrefabs.Length;
-		for (int i = 0; i < numDiffererntPrefabsUsed * numDizzyMult; i++) {
+		int numDifferentPrefabsUsed = particlePrefabs.Length;
+		for (int i = 0; i < numDifferentPrefabsUsed * numDizzyMult; i++) {
             if (dizzyFxGO[i]) {
                 dizzyFxTimer[i] += Time.deltaTime;
                 float delta = dizzyFxTimer[i] / dizzyFxDuration;
@@ -234,7 +234,7 @@ public class Player : MonoBehaviour
 	
 	void FixedUpdate() {
 		UpdateVel();		
-		lastPostion = transform.position;
+		lastPosition = transform.position;
 	}
 	
 	void OnCollisionEnter2D(Collision2D col) {
@@ -301,7 +301,7 @@ public class Player : MonoBehaviour
 			}
 		
 			// if hits something and doesnt fall more then z second means you are on a platform
-			Vector3 posDiff = (lastPostion - transform.position) / Time.deltaTime;
+			Vector3 posDiff = (lastPosition - transform.position) / Time.deltaTime;
 			if (fallTimer > 1f && posDiff.y < 1f) {
 				// if height is < 5 then game over
 				if (transform.position.y < 5f) {

@@ -157,7 +157,7 @@ public class RuleTests
 	{
 		Game.Start("title_screen");
 		GameCenter.SubmitScore("board.clamp", 123456);
-		GameCenter.SubitAchievementProgress("ach.quarter", 250, 1000);
+		GameCenter.SubmitAchievementProgress("ach.quarter", 250, 1000);
 		GameCenter.ViewLeaderboards();
 		GameCenter.ViewAchievements();
 		string log = Game.Log();
