@@ -51,7 +51,7 @@ public class GameCenter : MonoBehaviour
 	}
 
 	public static void SubmitAchievementProgress(string achName, int curVal, int maxVal){
-		float outProgress = (float)curVal / (float)maxVal * 100;
+		float outProgress = (float)curVal / maxVal * 100;
 		SubmitAchievement (achName, outProgress);
 	}
 
@@ -65,7 +65,7 @@ public class GameCenter : MonoBehaviour
 
 	public static void SubmitScore(string leaderboardID, long score){
 
-		score = (long)Mathf.Clamp((float)score, 0, LB_MAXVALUE);
+		score = (long)Mathf.Clamp(score, 0, LB_MAXVALUE);
 		ReportScore (score,leaderboardID);
 	}
 

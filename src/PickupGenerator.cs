@@ -41,7 +41,7 @@ public class PickupGenerator : MonoBehaviour
 	private void CreateSpriteFromPrefab(UnityEngine.Object prefab, float height) {
 		go = Instantiate(prefab) as GameObject;
 		pos = transform.position;
-		bool isRight = UnityEngine.Random.Range(0f, 1f) > 0.5f ? true : false;
+		bool isRight = UnityEngine.Random.Range(0f, 1f) > 0.5f;
 		pos.x += isRight ? width : -width;
 		pos.y += height;
 		go.transform.position = pos;

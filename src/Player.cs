@@ -172,9 +172,7 @@ public class Player : MonoBehaviour
 		for (int i = 0; i < numDifferentPrefabsUsed * numDizzyMult; i++) {
 		    dizzyFxGO[i] = Instantiate(particlePrefabs[i % numDifferentPrefabsUsed]) as GameObject;
 		    dizzyFxGO[i].transform.parent = transform;
-            float xx = 0.0f;
-            float yy = 0.0f;
-            Vector3 startPos = new Vector3(xx, yy);
+            Vector3 startPos = Vector3.zero;
 		    dizzyFxGO[i].transform.localPosition = startPos;
 		    dizzyFxGO[i].transform.localScale = Vector3.one;
 
@@ -286,12 +284,12 @@ public class Player : MonoBehaviour
 		switch (playerState) {
 		case PlayerState.Climb:
 			climbTimer += Time.deltaTime;
-			float climbSpeed = Mathf.Lerp(climbSpeedRange.x, climbSpeedRange.y, (climbTimer * 1f) / climbMaxSpeedTime);
+			float climbSpeed = Mathf.Lerp(climbSpeedRange.x, climbSpeedRange.y, climbTimer / climbMaxSpeedTime);
 			rBody.velocity = new Vector3(0, climbSpeed * Time.deltaTime, 0);
 			break;
 		case PlayerState.Fall:
 			fallTimer += Time.deltaTime;
-			float fallSpeed = Mathf.Lerp(fallSpeedRange.x, fallSpeedRange.y, (fallTimer * 1f) / fallMaxSpeedTime);
+			float fallSpeed = Mathf.Lerp(fallSpeedRange.x, fallSpeedRange.y, fallTimer / fallMaxSpeedTime);
 			rBody.velocity = new Vector3(0, fallSpeed * Time.deltaTime, 0);	
 			rBody.isKinematic = false;
 			if (Mathf.Abs(rBody.velocity.x) > 0) {
