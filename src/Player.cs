@@ -65,10 +65,10 @@ public class Player : MonoBehaviour
 	}
 	
 	private void SetCharacter() {
-		animPrefabs[0] = Resources.Load(Const.GetResourcePath(Enums.AnimType.Climb), typeof(GameObject));
-		animPrefabs[1] = Resources.Load(Const.GetResourcePath(Enums.AnimType.Climb), typeof(GameObject));
-		animPrefabs[2] = Resources.Load(Const.GetResourcePath(Enums.AnimType.Fall), typeof(GameObject));
-		animPrefabs[3] = Resources.Load(Const.GetResourcePath(Enums.AnimType.Fall), typeof(GameObject));
+		animPrefabs[(int)PlayerState.Idle] = Resources.Load(Const.GetResourcePath(Enums.AnimType.Climb), typeof(GameObject));
+		animPrefabs[(int)PlayerState.Climb] = Resources.Load(Const.GetResourcePath(Enums.AnimType.Climb), typeof(GameObject));
+		animPrefabs[(int)PlayerState.Fall] = Resources.Load(Const.GetResourcePath(Enums.AnimType.Fall), typeof(GameObject));
+		animPrefabs[(int)PlayerState.GameOver] = Resources.Load(Const.GetResourcePath(Enums.AnimType.Fall), typeof(GameObject));
 	}
 	
 	void CreatePlayer() {

@@ -47,7 +47,7 @@ public class UIMainMenuButtons : MonoBehaviour
 	{
 		for (int i=0; i< buttons.Length; i++)
 		{
-			if (i == 1 || i == 0)
+			if (i == (int)MainMenuButtonId.ACH || i == (int)MainMenuButtonId.LB)
 			{
 				buttons[i].gameObject.SetActive(false); //remove ach / lb button.
 			}
